@@ -11,18 +11,18 @@ public class BannerHandler : MonoBehaviour
     private void OnEnable ()
     {
         if ( enableBannerOnStart )
-            AdsHandler.Instance.ShowBannerAd() ;
+            HeyzapHandler.Instance.ShowBannerAd() ;
 
         else
-            AdsHandler.Instance.HideBannerAd() ;
+            HeyzapHandler.Instance.HideBannerAd() ;
     }
 
     private void OnDisable ()
     {
         if ( enableBannerOnStart )
-            AdsHandler.Instance.HideBannerAd() ;
+            HeyzapHandler.Instance.HideBannerAd() ;
 
         else
-            AdsHandler.Instance.ShowBannerAd() ;
+            HeyzapHandler.Instance.ShowBannerAd() ;
     }
 }

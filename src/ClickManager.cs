@@ -56,6 +56,8 @@ public class ClickManager : MonoBehaviour {
 		mainScript = gameManager.GetComponent<MainScript>(); 
 		scoreManager = gameManager.GetComponent<ScoreManager>();
 		virtualStore = gameManager.GetComponent<VirtualStore>();
+		if(mShareContext == null)
+			mShareContext = new AndroidJavaClass("com.example.unicornrunner.Share");
 
 		// The best score is read once and then kept in memory, and ShowGameoverHud compares
 		// against this copy. It is 0 when the key was never set.

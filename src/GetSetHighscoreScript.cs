@@ -53,7 +53,7 @@ public class GetSetHighscoreScript : MonoBehaviour {
 		}
 	}
 	void HomeBtnClick(){
-		Application.LoadLevel("templeRun");		
+		Application.LoadLevel("UnicornGame");		
 	}
 
 	IEnumerator GetAllData(){

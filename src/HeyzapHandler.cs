@@ -20,6 +20,9 @@ public class HeyzapHandler : MonoBehaviour {
 	/// code can also assign or invoke them.
 	/// </summary>
 	public event Action<string, string> OnNetworkCallback;
+
+	public event Action handleFinished;
+	public event Action handleFailed;
 	
 	public Action<string> OnInterstitialAdAvailable;
 	public Action<string> OnInterstitialAdShow;
@@ -138,6 +141,16 @@ public class HeyzapHandler : MonoBehaviour {
 			throw new ArgumentNullException("tag");
 	}
 	
+	/// <summary>
+	/// Shows the interstitial, fetching one first when none is available.
+	/// </summary>
+	public void LoadAd()
+	{
+		if(!IsInterstitialAvailable())
+			PreloadInterstitialAd();
+		ShowInterstitialAd();
+	}
+
 	public bool IsInterstitialAvailable()
 	{
 		return Heyzap.HZInterstitialAd.IsAvailable();
@@ -154,7 +167,7 @@ public class HeyzapHandler : MonoBehaviour {
 	/// <summary>
 	/// Only a non-null tag is copied into the options; otherwise the SDK default is used.
 	/// </summary>
-	public void ShowBannerAd(BannerPosition position, string tag = null)
+	public void ShowBannerAd(BannerPosition position = BannerPosition.Bottom, string tag = null)
 	{	
 		Heyzap.HZBannerShowOptions options = new Heyzap.HZBannerShowOptions();
 		options.Position = position == BannerPosition.Top ? "top" : "bottom";
@@ -258,8 +271,12 @@ public class HeyzapHandler : MonoBehaviour {
 			OnInterstitialAdAvailable(adTag);
 		if(adState.Equals("hide") && OnInterstitialAdHide != null)
 			OnInterstitialAdHide(adTag);
+		if(adState.Equals("hide") && handleFinished != null)
+			handleFinished();
 		if(adState.Equals("fetch_failed") && OnInterstitialAdFetchFailed != null)
 			OnInterstitialAdFetchFailed(adTag);
+		if(adState.Equals("fetch_failed") && handleFailed != null)
+			handleFailed();
 		if(adState.Equals("audio_starting") && OnInterstitialAdAudioStarted != null)
 			OnInterstitialAdAudioStarted(adTag);
 		if(adState.Equals("audio_finished") && OnInterstitialAdAudioFinished != null)

@@ -28,8 +28,8 @@ public class ShowAd : MonoBehaviour, IAdHandler
 	/// <returns><c>true</c> if an ad is available, otherwise <c>false</c>.</returns>
 	public bool AdAvailable ()
 	{
-		return AdsHandler.Instance != null ? 
-			AdsHandler.Instance.IsInterstitialAvailable () :
+		return HeyzapHandler.Instance != null ? 
+			HeyzapHandler.Instance.IsInterstitialAvailable () :
 				false;
 	}
 	
@@ -56,7 +56,7 @@ public class ShowAd : MonoBehaviour, IAdHandler
 		// turn.
 		_counter = 0;
 		
-		var handler = AdsHandler.Instance;
+		var handler = HeyzapHandler.Instance;
 		
 		if (handler == null) 
 		{

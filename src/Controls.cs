@@ -1,0 +1,7 @@
+public enum Controls
+{
+	Touch,
+	Button,
+	// MainScript reads Tap where ChangeControls sets Touch; both are the touch controls.
+	Tap = Touch
+}

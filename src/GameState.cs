@@ -1,0 +1,9 @@
+public enum GameState
+{
+	GameReady,
+	GameRunning,
+	GamePause,
+	GameOver,
+	GameOverHit,
+	GameOverFall
+}

@@ -1,0 +1,5 @@
+public enum LoadMode
+{
+	Single,
+	Additive
+}

@@ -1,0 +1,9 @@
+public enum PlayerState
+{
+	Ordinary,
+	Shield,
+	Boost,
+	Magnet,
+	Multiplier,
+	Gong
+}

@@ -1,0 +1,5 @@
+public enum SwipeDirection
+{
+	UP,
+	NO_SWIPE
+}

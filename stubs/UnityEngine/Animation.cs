@@ -1,0 +1,85 @@
+// Stand-in for Unity's Animation: named states that play, cross-fade and blend; a Once clip stops
+// after its length.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public class Animation : Behaviour
+	{
+		private Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
+
+		public AnimationState this[string name]
+		{
+			get
+			{
+				AnimationState state;
+				return states.TryGetValue(name, out state) ? state : null;
+			}
+		}
+
+		public void AddClip(AnimationClip clip, string newName)
+		{
+			states[newName] = new AnimationState { name = newName, clip = clip };
+		}
+
+		public bool Play(string name) { return Play(name, PlayMode.StopSameLayer); }
+
+		public bool Play(string name, PlayMode mode)
+		{
+			AnimationState state = this[name];
+			if (state == null)
+				return false;
+			foreach (AnimationState other in states.Values)
+				if (other != state)
+					other.playing = false;
+			Start(state);
+			return true;
+		}
+
+		public void CrossFade(string name) { Play(name); }
+
+		public void Blend(string name)
+		{
+			AnimationState state = this[name];
+			if (state != null)
+				Start(state);
+		}
+
+		public bool IsPlaying(string name)
+		{
+			AnimationState state = this[name];
+			return state != null && state.playing;
+		}
+
+		private void Start(AnimationState state)
+		{
+			if (!state.playing)
+				state.time = 0f;
+			state.playing = true;
+		}
+
+		internal void Advance(float deltaTime)
+		{
+			foreach (AnimationState state in states.Values)
+			{
+				if (!state.playing)
+					continue;
+				state.time += deltaTime * state.speed;
+				if ((state.wrapMode == WrapMode.Once || state.wrapMode == WrapMode.Default) && state.time >= state.length)
+				{
+					state.playing = false;
+					state.time = 0f;
+				}
+			}
+		}
+
+		internal override void OnCloned(Component original)
+		{
+			base.OnCloned(original);
+			Dictionary<string, AnimationState> copy = new Dictionary<string, AnimationState>();
+			foreach (KeyValuePair<string, AnimationState> pair in states)
+				copy[pair.Key] = new AnimationState { name = pair.Value.name, clip = pair.Value.clip, speed = pair.Value.speed, wrapMode = pair.Value.wrapMode };
+			states = copy;
+		}
+	}
+}
