@@ -85,8 +85,8 @@ public static class UnicornGameScene
 	static GameObject Hazard(string name, string tag)
 	{
 		GameObject hazard = Obj(name, null, false);
-		Box(Obj("Collider", hazard.transform, true, tag), new Vector3(0, 1.5f, 0), new Vector3(4, 3, 2), true);
-		Box(Obj("JumpCol", hazard.transform, true, "JumpCol"), new Vector3(0, 7, 0), new Vector3(4, 8, 2), true);
+		Box(Obj("Collider", hazard.transform, true, tag), new Vector3(0, 1.5f, 0), new Vector3(3, 3, 2), true);
+		Box(Obj("JumpCol", hazard.transform, true, "JumpCol"), new Vector3(0, 7, 0), new Vector3(3, 8, 2), true);
 		return hazard;
 	}
 
@@ -176,7 +176,7 @@ public static class UnicornGameScene
 	// PlatfomPoolingScript builds the same chain from pools of pieces; it waits inactive here.
 	static void BuildTrackPool(GameObject gameManager)
 	{
-		GameObject trackPool = Obj("TrackPool", null, false);
+		GameObject trackPool = Obj("TrackPool", gameManager.transform, false);
 		PlatfomPoolingScript platforms = trackPool.AddComponent<PlatfomPoolingScript>();
 		PoolingScript pooling = trackPool.AddComponent<PoolingScript>();
 		PoolingScript scenePooling = gameManager.GetComponent<PoolingScript>();

@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 using Xunit;
 
@@ -6,14 +7,23 @@ using Xunit;
 // Starts the game as host/ does, from empty PlayerPrefs, and plays it with the host's commands.
 static class Play
 {
-	public static void Start(string scene)
+	public static void Start(string scene, Action before = null)
 	{
 		EngineHost.output = null;
 		EngineHost.Reset();
 		EngineHost.Seed(7);
 		Program.RegisterScenes();
+		if (before != null)
+			before();
 		EngineHost.LoadScene(scene);
 		EngineHost.Step(Program.FrameTime);
+	}
+
+	// UnicornGame with the run started from the main menu.
+	public static void Run(Action before = null)
+	{
+		Start("UnicornGame", before);
+		Do("click ClickManager PlayBtnMainMenuClick");
 	}
 
 	public static void Do(params string[] commands)
@@ -35,5 +45,31 @@ static class Play
 	public static bool Active(string name)
 	{
 		return GameObject.Find(name) != null;
+	}
+
+	public static bool Logged(string line)
+	{
+		return EngineHost.log.Exists(l => l.Contains(line));
+	}
+
+	public static MainScript Main { get { return Get<MainScript>("GameManager"); } }
+	public static MovementScript Horse { get { return Get<MovementScript>("MainPlayer"); } }
+	public static PoolingScript Pools { get { return Get<PoolingScript>("GameManager"); } }
+
+	// Puts a pooled object on the horse's path, dz ahead of it.
+	public static GameObject Ahead(GameObject pooled, float dz, float x = 0)
+	{
+		Vector3 horse = Horse.transform.position;
+		pooled.transform.position = new Vector3(x, 0, horse.z + dz);
+		pooled.SetActiveRecursively(true);
+		return pooled;
+	}
+
+	// Carries the horse the given metres ahead, past the end of the track, so that the run ends in a
+	// fall.
+	public static void FallAfter(float metres)
+	{
+		Horse.transform.position = Horse.transform.position + new Vector3(0, 0, metres);
+		Do("wait 3");
 	}
 }
