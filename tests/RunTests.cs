@@ -79,7 +79,7 @@ public class RunTests
 		Assert.Equal(0f, camera.position.x);
 		Assert.Equal(Play.Horse.transform.position.y + 15f, camera.position.y, 0);
 		Assert.InRange(camera.position.z, z - 10f, z - 5f);
-		Assert.Equal(0f, GameObject.Find("BackgroundHigh").transform.position.x);
+		Assert.Equal(0f, GameObject.Find("BackgroundLow").transform.position.x);
 
 		// PlatfomPoolingScript lays the same chain from its pools of pieces.
 		GameObject trackPool = GameObject.Find("GameManager").transform.FindChild("TrackPool").gameObject;
