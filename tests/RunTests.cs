@@ -80,8 +80,12 @@ public class RunTests
 		Assert.Equal(Play.Horse.transform.position.y + 15f, camera.position.y, 0);
 		Assert.InRange(camera.position.z, z - 10f, z - 5f);
 		Assert.Equal(0f, GameObject.Find("BackgroundLow").transform.position.x);
+	}
 
-		// PlatfomPoolingScript lays the same chain from its pools of pieces.
+	[Fact]
+	public void EndlessTrack_PlatformPoolingLaysTheChainFromItsPools()
+	{
+		Play.Start("UnicornGame");
 		GameObject trackPool = GameObject.Find("GameManager").transform.FindChild("TrackPool").gameObject;
 		trackPool.SetActive(true);
 		Play.Do("wait 0.1");
