@@ -26,6 +26,13 @@ static class Play
 		Do("click ClickManager PlayBtnMainMenuClick");
 	}
 
+	// A run with the horse held on the left edge, x -6, out of the way of what the track places.
+	public static void RunAside(Action before = null)
+	{
+		Run(before);
+		Do("tilt -1", "wait 0.3");
+	}
+
 	public static void Do(params string[] commands)
 	{
 		foreach (string command in commands)
@@ -57,11 +64,11 @@ static class Play
 	public static PoolingScript Pools { get { return Get<PoolingScript>("GameManager"); } }
 
 	// Puts a pooled object on the horse's path, dz ahead of it.
-	public static GameObject Ahead(GameObject pooled, float dz, float x = 0)
+	public static GameObject Ahead(GameObject pooled, float dz, float x = -6)
 	{
 		Vector3 horse = Horse.transform.position;
-		pooled.transform.position = new Vector3(x, 0, horse.z + dz);
 		pooled.SetActiveRecursively(true);
+		pooled.transform.position = new Vector3(x, 0, horse.z + dz);
 		return pooled;
 	}
 
@@ -71,5 +78,14 @@ static class Play
 	{
 		Horse.transform.position = Horse.transform.position + new Vector3(0, 0, metres);
 		Do("wait 3");
+	}
+}
+
+static class Pool
+{
+	public static GameObject Free(GameObject[] pool, string name = null)
+	{
+		GameObject free = System.Array.FindLast(pool, o => !o.activeSelf && (name == null || o.name == name));
+		return free ?? System.Array.Find(pool, o => o.name == name);
 	}
 }

@@ -29,7 +29,7 @@ namespace UnityEngine
 			float bottomBefore = min.y;
 			transform.position = transform.position + motion;
 			isGrounded = false;
-			if (motion.y > 0f)
+			if (motion.y >= 0f)
 				return;
 			GetBox(out min, out max);
 			Collider ground = null;
