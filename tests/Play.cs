@@ -72,11 +72,11 @@ static class Play
 		return pooled;
 	}
 
-	// Carries the horse the given metres ahead, past the end of the track, so that the run ends in a
+	// Carries the horse the given metres ahead and drops it near the bottom, so that the run ends in a
 	// fall.
 	public static void FallAfter(float metres)
 	{
-		Horse.transform.position = Horse.transform.position + new Vector3(0, 0, metres);
+		Horse.transform.position = Horse.transform.position + new Vector3(0, -45, metres);
 		Do("wait 3");
 	}
 }

@@ -97,7 +97,7 @@ public class TrackItemTests
 	}
 
 	[Fact]
-	public void Hazards_KillUnlessShieldedAndASmashCounts()
+	public void Hazards_ThornSparesAShieldBladeBreaksOnItFireKills()
 	{
 		Play.RunAside();
 		Play.Main.playerState = PlayerState.Shield;
