@@ -13,6 +13,8 @@ static class Play
 		EngineHost.Reset();
 		EngineHost.Seed(7);
 		Program.RegisterScenes();
+		ControlType.CurrentControl = Controls.Touch;
+		NGUITools.soundVolume = 1f;
 		if (before != null)
 			before();
 		EngineHost.LoadScene(scene);
