@@ -10,6 +10,7 @@ namespace UnityEngine
 	public class WWW
 	{
 		private static HttpClient client;
+		private static string clientProxy;
 		private readonly Task<HttpResponseMessage> request;
 		private string _text = string.Empty;
 		private string _error;
@@ -29,9 +30,10 @@ namespace UnityEngine
 
 		private static HttpClient Client()
 		{
-			if (client == null)
+			string proxy = Environment.GetEnvironmentVariable("UNICORN_WWW_PROXY");
+			if (client == null || proxy != clientProxy)
 			{
-				string proxy = Environment.GetEnvironmentVariable("UNICORN_WWW_PROXY");
+				clientProxy = proxy;
 				HttpClientHandler handler = new HttpClientHandler { UseProxy = !string.IsNullOrEmpty(proxy) };
 				if (handler.UseProxy)
 					handler.Proxy = new WebProxy(proxy);
