@@ -1,0 +1,103 @@
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class LoadingTests
+{
+	[Fact]
+	public void LoadingScreen_LoadsByIndexWithProgressAndDrivesItsAnimations()
+	{
+		Play.Start("Splash");
+		LoadingScreen screen = LoadingScreen.Instance;
+		screen.LoadSceneAndShowLoadingScreen(2);
+		Play.Do("wait 0.07");
+		Assert.True(Play.Active("Screen"));
+		Assert.True(Play.Active("BlackOverlay"));
+		Assert.InRange(screen.Progress, 1f, 99f);
+		Play.Do("wait 0.2");
+		Assert.Equal("UnicornGame", Application.loadedLevelName);
+		Assert.Equal(100f, screen.Progress);
+		Assert.False(Play.Active("Background"));
+		Play.Do("wait 2.5");
+		Assert.False(Play.Active("Screen"));
+
+		// On the game's screens: the menu hides the loading screen, the store fakes a load.
+		Play.Do("click ClickManager StoreBtnClick", "wait 0.5");
+		Assert.True(Play.Active("Screen"));
+		Assert.InRange(screen.Progress, 40f, 60f);
+		Image progress = GameObject.Find("Screen").GetComponentInChildren<LoadingAnimation>().GetComponent<Image>();
+		Assert.True(progress.fillAmount > 0f);
+		Play.Do("click ClickManager HomeBtnClickShop", "wait 0.1");
+		Assert.False(Play.Active("Screen"));
+	}
+
+	[Fact]
+	public void LoadingScreen_AFakeLoadLastsAtLeastASecondAndRandomisesWithin15()
+	{
+		Play.Start("Splash");
+		LoadingScreen screen = LoadingScreen.Instance;
+		screen.ShowFakeLoadingScreen(0.2f);
+		Play.Do("wait 0.9");
+		Assert.InRange(screen.Progress, 85f, 95f);
+		Play.Do("wait 0.2");
+		Assert.Equal(100f, screen.Progress);
+
+		float longest = 0f;
+		for (int i = 0; i < 20; i++)
+		{
+			screen.ShowFakeLoadingScreen(0.5f, false, true);
+			float seconds = 0f;
+			while (screen.Progress < 100f && seconds < 5f)
+			{
+				Play.Do("wait 0.1");
+				seconds += 0.1f;
+			}
+			longest = System.Math.Max(seconds, longest);
+			Play.Do("wait 2");
+		}
+		Assert.InRange(longest, 1.6f, 3.1f);
+	}
+
+	[Fact]
+	public void TestLoadingScreen_ItsTwoGuiButtonsLoadAndFake()
+	{
+		Play.Start("Splash");
+		TestLoadingScreen test = new GameObject("Test").AddComponent<TestLoadingScreen>();
+		test.LoadingScreen = LoadingScreen.Instance;
+		test.Name = "UnicornGame";
+		Play.Do("wait 0.1");
+		EngineHost.PressGuiButton("Fake Loading");
+		Play.Do("wait 1");
+		Assert.InRange(test.Progress, 40f, 60f);
+		Object.DontDestroyOnLoad(test);
+		EngineHost.PressGuiButton("Load Level");
+		Play.Do("wait 0.5");
+		Assert.Equal("UnicornGame", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void FakeAd_CallsBackAfterOneToThreeSecondsWithItsCanvasShown()
+	{
+		Play.Start("ControlsSelection");
+		FakeAd fakeAd = Play.Get<FakeAd>("FakeAd");
+		int answers = 0, errors = 0;
+		for (int i = 0; i < 20; i++)
+		{
+			string status = null;
+			fakeAd.Show(s => status = s);
+			if (status != null)
+			{
+				errors++;
+				continue;
+			}
+			Assert.True(fakeAd.AdCanvas.activeSelf);
+			Play.Do("wait 0.9");
+			Assert.Null(status);
+			Play.Do("wait 2.2");
+			Assert.Equal("Ad is showed succesfully", status);
+			Assert.False(fakeAd.AdCanvas.activeSelf);
+			answers++;
+		}
+		Assert.True(answers > errors && errors > 0);
+	}
+}
