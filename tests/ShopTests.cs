@@ -22,5 +22,9 @@ public class ShopTests
 		Assert.True(Play.Active("GetCoinsHud"));
 		Play.Do("click ClickManager getcoinsClick");
 		Assert.True(Play.Active("InAppPurchaseHud"));
+		Assert.False(Play.Active("PowerUpsHud"));
+		Play.Do("key escape");
+		Assert.True(Play.Active("MainMenuHud"));
+		Assert.False(Play.Active("InAppPurchaseHud"));
 	}
 }
