@@ -61,7 +61,7 @@ public static class Program
 		case "type":
 			GameObject input = Find(argument);
 			if (input != null)
-				input.GetComponent<UILabel>().text = words.Length > 2 ? line.Substring(line.IndexOf(argument) + argument.Length).Trim() : string.Empty;
+				input.GetComponent<UILabel>().text = line.Substring(line.IndexOf(argument, words[0].Length) + argument.Length).Trim();
 			break;
 		case "pause":
 		case "resume":
