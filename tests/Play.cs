@@ -81,10 +81,8 @@ static class Play
 		Horse.transform.position = Horse.transform.position + new Vector3(0, -45, metres);
 		Do("wait 3");
 	}
-}
 
-static class Pool
-{
+	// The last idle object of a pool (the track takes the first ones), else the one of that name.
 	public static GameObject Free(GameObject[] pool, string name = null)
 	{
 		GameObject free = System.Array.FindLast(pool, o => !o.activeSelf && (name == null || o.name == name));

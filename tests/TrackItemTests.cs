@@ -7,17 +7,17 @@ public class TrackItemTests
 	public void Coins_TouchedOrPulledByTheMagnetAreCountedAndReachTheWalletOnce()
 	{
 		Play.RunAside();
-		GameObject coin = Play.Ahead(Pool.Free(Play.Pools.CoinsPool), 10);
+		GameObject coin = Play.Ahead(Play.Free(Play.Pools.CoinsPool), 10);
 		Play.Do("wait 0.35");
 		Assert.False(coin.activeSelf);
 		Assert.True(Play.Active("CoinPFX1"));
 		Assert.True(Play.Logged("PlayOneShot(coin)"));
 
-		GameObject aside = Play.Ahead(Pool.Free(Play.Pools.CoinsPool), 8, 0);
+		GameObject aside = Play.Ahead(Play.Free(Play.Pools.CoinsPool), 8, 0);
 		Play.Do("wait 0.35");
 		Assert.True(aside.activeSelf);
 		Play.Main.playerState = PlayerState.Magnet;
-		GameObject pulled = Play.Ahead(Pool.Free(Play.Pools.CoinsPool), 8, 0);
+		GameObject pulled = Play.Ahead(Play.Free(Play.Pools.CoinsPool), 8, 0);
 		Play.Do("wait 0.35");
 		Assert.False(pulled.activeSelf);
 
@@ -33,7 +33,7 @@ public class TrackItemTests
 	public void PowerUps_BoostLastsItsLevelAndSmashesAndTheMultiplierShows()
 	{
 		Play.RunAside(() => PlayerPrefs.SetInt("BoostLevel", 1));
-		GameObject boost = Play.Ahead(Pool.Free(Play.Pools.powerUpsPool, "Boost"), 10);
+		GameObject boost = Play.Ahead(Play.Free(Play.Pools.powerUpsPool, "Boost"), 10);
 		Play.Do("wait 0.4");
 		Assert.False(boost.activeSelf);
 		Assert.Equal(PlayerState.Boost, Play.Main.playerState);
@@ -41,8 +41,8 @@ public class TrackItemTests
 		Assert.Equal(2, Play.Main.GetComponent<ScoreManager>().scoreMultiplier);
 		Assert.Equal("BOOST", Play.Get<UISprite>("PowerUpImage").spriteName);
 
-		GameObject obstacle = Play.Ahead(Pool.Free(Play.Pools.obstaclePool, "Obstacle"), 15);
-		GameObject shield = Play.Ahead(Pool.Free(Play.Pools.powerUpsPool, "Shield"), 30);
+		GameObject obstacle = Play.Ahead(Play.Free(Play.Pools.obstaclePool, "Obstacle"), 15);
+		GameObject shield = Play.Ahead(Play.Free(Play.Pools.powerUpsPool, "Shield"), 30);
 		Play.Do("wait 0.5");
 		Assert.False(obstacle.activeSelf);
 		Assert.True(shield.activeSelf);
@@ -60,7 +60,7 @@ public class TrackItemTests
 		Assert.Equal(40f, Play.Horse.speed);
 		Assert.False(Play.Active("PowerupPanel"));
 
-		Play.Ahead(Pool.Free(Play.Pools.powerUpsPool, "Multiplier"), 10);
+		Play.Ahead(Play.Free(Play.Pools.powerUpsPool, "Multiplier"), 10);
 		Play.Do("wait 0.4");
 		Assert.Equal("MULTIPLIER", Play.Get<UISprite>("PowerUpImage").spriteName);
 		Assert.Equal("3X", Play.Label("MultiplierLabel"));
@@ -82,7 +82,7 @@ public class TrackItemTests
 
 		GameObject pad = new GameObject("Pad");
 		pad.tag = "BoostJump";
-		SceneKitBox(pad);
+		SceneKit.Box(pad, Vector3.zero, new Vector3(14, 6, 2), true);
 		pad.transform.position = Play.Horse.transform.position + new Vector3(6, 0, 10);
 		Play.Do("wait 2");
 		Assert.True(Play.Horse.isGong);
@@ -91,24 +91,19 @@ public class TrackItemTests
 		Assert.Equal(70f, Play.Horse.gravity);
 	}
 
-	static void SceneKitBox(GameObject go)
-	{
-		SceneKit.Box(go, Vector3.zero, new Vector3(14, 6, 2), true);
-	}
-
 	[Fact]
 	public void Hazards_ThornSparesAShieldBladeBreaksOnItFireKills()
 	{
 		Play.RunAside();
 		Play.Main.playerState = PlayerState.Shield;
-		GameObject thorn = Play.Ahead(Pool.Free(Play.Pools.obstaclePool, "Thorn"), 8);
-		GameObject blade = Play.Ahead(Pool.Free(Play.Pools.obstaclePool, "Blade"), 20);
+		GameObject thorn = Play.Ahead(Play.Free(Play.Pools.obstaclePool, "Thorn"), 8);
+		GameObject blade = Play.Ahead(Play.Free(Play.Pools.obstaclePool, "Blade"), 20);
 		Play.Do("wait 0.7");
 		Assert.True(thorn.activeSelf);
 		Assert.False(blade.activeSelf);
 		Assert.Equal(GameState.GameRunning, Play.Main.gameState);
 		Play.Main.playerState = PlayerState.Ordinary;
-		Play.Ahead(Pool.Free(Play.Pools.obstaclePool, "Fire"), 8);
+		Play.Ahead(Play.Free(Play.Pools.obstaclePool, "Fire"), 8);
 		Play.Do("wait 0.5");
 		Assert.Equal(GameState.GameOver, Play.Main.gameState);
 	}
@@ -118,14 +113,14 @@ public class TrackItemTests
 	{
 		Play.RunAside(() => PlayerPrefs.SetInt("HighScore", 100000));
 		Play.Do("tap");
-		GameObject smashed = Play.Ahead(Pool.Free(Play.Pools.obstaclePool, "Obstacle"), 10);
+		GameObject smashed = Play.Ahead(Play.Free(Play.Pools.obstaclePool, "Obstacle"), 10);
 		Play.Do("wait 0.2");
 		Assert.False(smashed.activeSelf);
 		Assert.True(Play.Active("ObstaclePFX"));
 		Assert.True(Object.FindObjectOfType<CameraFollow>().startCameraShake);
 
 		Play.Do("wait 1.2");
-		Play.Ahead(Pool.Free(Play.Pools.obstaclePool, "Obstacle"), 10);
+		Play.Ahead(Play.Free(Play.Pools.obstaclePool, "Obstacle"), 10);
 		Play.Do("wait 0.5");
 		Assert.Equal(GameState.GameOver, Play.Main.gameState);
 		Assert.True(GameObject.Find("Horse animation 1").animation.IsPlaying("Death"));
