@@ -68,6 +68,10 @@ public static class Program
 			EngineHost.ApplicationPause(words[0] == "pause");
 			EngineHost.Step(FrameTime);
 			break;
+		case "offline":
+		case "online":
+			EngineHost.internetReachability = words[0] == "online" ? NetworkReachability.ReachableViaLocalAreaNetwork : NetworkReachability.NotReachable;
+			break;
 		case "quit":
 			Application.Quit();
 			break;

@@ -31,7 +31,7 @@ public static class UnicornGameScene
 
 		GameObject uiRoot = Obj("UI Root");
 		ClickManager click = Obj("ClickManager", uiRoot.transform).AddComponent<ClickManager>();
-		click.audioSource = cameraFollow.GetComponent<AudioSource>();
+		click.audioSource = cameraFollow.transform.FindChild("AudioManager").GetComponent<AudioSource>();
 		click.movementScript = movement;
 		movement.clickManager = click;
 		mainScript.clickManager = click;
@@ -72,7 +72,6 @@ public static class UnicornGameScene
 	{
 		GameObject cameraGo = Obj("CameraGo", null, new Vector3(0, 16, -5), true, "MainCamera");
 		cameraGo.AddComponent<Camera>();
-		cameraGo.AddComponent<AudioSource>();
 		CameraFollow follow = cameraGo.AddComponent<CameraFollow>();
 		follow._playerTransform = player;
 
@@ -278,7 +277,7 @@ public static class UnicornGameScene
 		highscore.playerName = Label("PlayerName", highscore.EnterYourNameHUD.transform, "Player Name");
 		highscore.GlobalLeaderBoardHUD = Obj("GlobalLeaderBoardHud", highscore.transform, false);
 		highscore.loadingSpriteNew = global.loadingSpriteNew = Obj("LoadingSpriteNew", highscore.transform, false);
-		highscore.connectionFailure = Obj("ConnectionFailure", highscore.transform, false);
+		highscore.connectionFailure = Obj("ConnectionFailure", ui, false);
 		Rows(highscore.GlobalLeaderBoardHUD.transform, out global.nameLabels1, out global.scoreLabels1, out global.rankLabels1);
 
 		GameOverScript gameOver = Screen<GameOverScript>("GameOverHud", ui);

@@ -261,6 +261,7 @@ public class ClickManager : MonoBehaviour {
 		gamePlayHud.SetActiveRecursively(false);
 		gamePauseHud.SetActiveRecursively(true);
 		gameOverHud.SetActive(false);
+		continueGameHud.SetActive(false);
 
 		movementScript._dash = false;
 		movementScript.PlayRunAnimation();

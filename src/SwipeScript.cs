@@ -11,9 +11,19 @@ public class SwipeScript : MonoBehaviour
 	public float minSwipeDistance = 50f;
 
 	private Vector3 pressPosition;
+	private MainScript mainScript;
+
+	void Awake()
+	{
+		mainScript = GetComponent<MainScript>();
+	}
 
 	void Update()
 	{
+		// The touch counts only while the game runs, so a finger on the menu is no jump or dash.
+		if(mainScript.gameState != GameState.GameRunning)
+			return;
+
 		if(Input.GetMouseButtonDown(0))
 		{
 			pressPosition = Input.mousePosition;

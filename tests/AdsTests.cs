@@ -9,6 +9,7 @@ public class AdsTests
 	{
 		Play.Start("UnicornGame");
 		Assert.Equal("YOUR_PUBLISHER_ID", Heyzap.HeyzapAds.publisherId);
+		Assert.True(Play.Logged("HeyzapDebugger - Network : heyzap - Callback : initialized"));
 		Assert.False(Heyzap.HeyzapAds.debugLogs);
 		HeyzapHandler ads = HeyzapHandler.Instance;
 		Assert.True(ads.IsInterstitialAvailable());

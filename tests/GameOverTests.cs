@@ -24,6 +24,7 @@ public class GameOverTests
 		Play.Do("click ClickManager ResumeBtnGamePauseClick");
 		Play.FallAfter(0);
 		Assert.True(Play.Active("GameOverHud"));
+		Assert.False(Play.Active("ContinueGameHud"));
 	}
 
 	[Fact]
@@ -92,6 +93,24 @@ public class GameOverTests
 		Play.Do("click ClickManager HomeBtnClick", "click ClickManager MissionBtnMainMenuClick");
 		Assert.Equal(6, PlayerPrefs.GetInt("MissionNum"));
 		Assert.Equal("Jump over 5 obstacles in one run", Play.Label("MissionLabel"));
+	}
+
+	[Fact]
+	public void Missions_JumpedObstaclesCountButTheContinuesLiftAddsNone()
+	{
+		Play.RunAside(() => { PlayerPrefs.SetInt("MissionNum", 6); PlayerPrefs.SetInt("HighScore", 300); });
+		for (int i = 0; i < 4; i++)
+		{
+			Play.Ahead(Play.Free(Play.Pools.obstaclePool, "Obstacle"), 15);
+			Play.Do("swipe", "wait 1.2");
+		}
+		Assert.Equal(GameState.GameRunning, Play.Main.gameState);
+		Play.Ahead(Play.Free(Play.Pools.obstaclePool, "Obstacle"), 10);
+		Play.Do("wait 2");
+		Assert.True(Play.Active("ContinueGameHud"));
+		Play.Do("click ClickManager ContinueGame", "click ClickManager ResumeBtnGamePauseClick");
+		Play.FallAfter(0);
+		Assert.Equal(6, PlayerPrefs.GetInt("MissionNum"));
 	}
 
 	[Fact]

@@ -59,6 +59,7 @@ public class LeaderboardTests : IDisposable
 		Play.Do("wait 2", "click ClickManager HighscoreBtnMainMenuClick");
 		Assert.True(Play.Active("EnterYourNameHud"));
 		Assert.False(Play.Active("GlobalLeaderBoardHud"));
+		Assert.False(Play.Active("ConnectionFailure"));
 		Play.Do("click HighscoreHud SubButtonClicked", "type PlayerName", "click HighscoreHud SubButtonClicked");
 		Assert.True(Play.Active("EnterYourNameHud"));
 		Assert.Equal(0, PlayerPrefs.GetInt("name"));
@@ -86,8 +87,7 @@ public class LeaderboardTests : IDisposable
 	public void Leaderboard_WithoutAConnectionOnlyTheFailurePanelShows()
 	{
 		Play.Start("UnicornGame");
-		EngineHost.internetReachability = NetworkReachability.NotReachable;
-		Play.Do("click ClickManager HighscoreBtnMainMenuClick");
+		Play.Do("offline", "click ClickManager HighscoreBtnMainMenuClick");
 		Assert.True(Play.Active("ConnectionFailure"));
 		Assert.False(Play.Active("EnterYourNameHud"));
 		Assert.False(Play.Active("GlobalLeaderBoardHud"));

@@ -6,12 +6,14 @@ public class RunTests
 	[Fact]
 	public void Run_RunsForwardSteersJumpsDashesSpeedsUpAndEndsInAFall()
 	{
-		Play.Run();
+		Play.Start("UnicornGame");
+		Play.Do("tap", "swipe", "click ClickManager PlayBtnMainMenuClick");
 		Assert.Equal(GameState.GameRunning, Play.Main.gameState);
 		Transform horse = Play.Horse.transform;
 		Play.Do("wait 1");
 		Assert.InRange(horse.position.z, 35f, 45f);
 		Assert.Equal(1f, horse.position.y, 2);
+		Assert.False(Play.Logged("PlayOneShot(dash)"));
 
 		Play.Do("tilt 1", "wait 0.5");
 		Assert.Equal(6f, horse.position.x);

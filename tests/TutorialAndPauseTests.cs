@@ -81,22 +81,28 @@ public class TutorialAndPauseTests
 	}
 
 	[Fact]
-	public void Sound_TheButtonSavesAndMutesAndUnmutes()
+	public void Sound_TheSavedStateAndTheButtonMuteOrUnmuteTheGamesSounds()
 	{
-		Play.Start("UnicornGame");
+		Play.Start("UnicornGame", () => PlayerPrefs.SetInt("Sound", 1));
 		ClickManager click = Object.FindObjectOfType<ClickManager>();
-		Assert.False(click.audioSource.mute);
+		Assert.True(Play.Active("MuteButton"));
+		Assert.Equal("MUTE_PAUSE", click.soundSpriteGamePause.spriteName);
+		Play.Do("click ClickManager PlayBtnMainMenuClick", "tap");
+		Assert.True(Play.Logged("AudioSource.PlayOneShot(dash) muted"));
+
+		Play.Do("click ClickManager pauseBtnGameplayClick", "click ClickManager SoundBtnClick", "click ClickManager ResumeBtnGamePauseClick");
+		Assert.Equal(0, PlayerPrefs.GetInt("Sound"));
+		Assert.False(click.muteButton.activeSelf);
 		Assert.Equal("SOUND_PAUSE", click.soundSpriteGamePause.spriteName);
+		Assert.Equal(1f, NGUITools.soundVolume);
+		EngineHost.log.Clear();
+		Play.Do("wait 1", "tap");
+		Assert.True(Play.Logged("AudioSource.PlayOneShot(dash)"));
+		Assert.False(Play.Logged("muted"));
+
 		Play.Do("click ClickManager SoundBtnClick");
 		Assert.Equal(1, PlayerPrefs.GetInt("Sound"));
 		Assert.True(click.audioSource.mute);
-		Assert.True(Play.Active("MuteButton"));
-		Assert.Equal("MUTE_PAUSE", click.soundSpriteGamePause.spriteName);
 		Assert.Equal(0f, NGUITools.soundVolume);
-		Play.Do("click ClickManager SoundBtnClick");
-		Assert.Equal(0, PlayerPrefs.GetInt("Sound"));
-		Assert.False(click.audioSource.mute);
-		Assert.False(Play.Active("MuteButton"));
-		Assert.Equal(1f, NGUITools.soundVolume);
 	}
 }

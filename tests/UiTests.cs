@@ -13,6 +13,9 @@ public class UiTests
 		Assert.False(Play.Get<Toggle>("LowToggle").isOn);
 		Assert.True(Play.Active("BackgroundHigh"));
 		Assert.False(Play.Active("BackgroundLow"));
+		Play.Do("click GraphicsSettings ChangeSettings Medium");
+		Assert.True(Play.Logged("Error: Failed to call function ChangeSettings"));
+		Assert.Equal(1, PlayerPrefs.GetInt("GraphicsSettings"));
 		Play.Do("click GraphicsSettings ChangeSettings Low");
 		Assert.Equal(0, PlayerPrefs.GetInt("GraphicsSettings"));
 		Assert.True(Play.Active("BackgroundLow"));

@@ -12,7 +12,13 @@ namespace Heyzap
 		public static string publisherId;
 		public static bool debugLogs, thirdPartyDebugLogs, expensiveWorkPaused, testSuiteShown;
 
-		public static void Start(string publisherId, int options) { HeyzapAds.publisherId = publisherId; }
+		// The stand-in has one network, which reports its start through the network listener.
+		public static void Start(string publisherId, int options)
+		{
+			HeyzapAds.publisherId = publisherId;
+			if (networkListener != null)
+				networkListener("heyzap", "initialized");
+		}
 		public static void SetNetworkCallbackListener(Action<string, string> listener) { networkListener = listener; }
 		public static void ShowMediationTestSuite() { testSuiteShown = true; }
 		public static void ShowDebugLogs() { debugLogs = true; }

@@ -1,5 +1,6 @@
 // Stand-in for Unity's CharacterController: Move lands on the top of a solid collider below it and
-// reports it through OnControllerColliderHit; with nothing below, it falls.
+// reports it through OnControllerColliderHit; with nothing below, it falls. Only what Move moved is
+// swept for triggers; a position set directly moves without a sweep.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -9,7 +10,7 @@ namespace UnityEngine
 		public Vector3 center;
 		public float height = 2f;
 		public float radius = 0.5f;
-		internal Vector3? lastPosition;
+		internal Vector3 moved;
 		internal HashSet<KeyValuePair<Collider, Collider>> touching = new HashSet<KeyValuePair<Collider, Collider>>();
 
 		public bool isGrounded { get; private set; }
@@ -28,6 +29,7 @@ namespace UnityEngine
 			GetBox(out min, out max);
 			float bottomBefore = min.y;
 			transform.position = transform.position + motion;
+			moved = moved + motion;
 			isGrounded = false;
 			if (motion.y >= 0f)
 				return;
@@ -50,6 +52,7 @@ namespace UnityEngine
 			if (ground == null)
 				return;
 			transform.position = transform.position + new Vector3(0f, top - min.y, 0f);
+			moved = moved + new Vector3(0f, top - min.y, 0f);
 			isGrounded = true;
 			gameObject.SendMessage("OnControllerColliderHit", new ControllerColliderHit { collider = ground });
 		}

@@ -106,6 +106,8 @@ namespace UnityEngine
 					return null;
 				}
 			}
+			if (candidates.Length > 0)
+				Debug.LogError("Failed to call function " + name + " of class " + target.GetType().Name + " with " + (args.Length == 0 ? "no parameters" : string.Join(", ", args)));
 			return null;
 		}
 
@@ -142,8 +144,13 @@ namespace UnityEngine
 				}
 				else if (args[i] == null || type.IsInstanceOfType(args[i]))
 					full[i] = args[i];
-				else if (type.IsEnum && (args[i] is int || args[i] is string))
-					full[i] = args[i] is int ? Enum.ToObject(type, args[i]) : Enum.Parse(type, (string)args[i], true);
+				else if (type.IsEnum && args[i] is int)
+					full[i] = Enum.ToObject(type, args[i]);
+				else if (type.IsEnum && args[i] is string)
+				{
+					if (!Enum.TryParse(type, (string)args[i], true, out full[i]))
+						return null;
+				}
 				else if ((type == typeof(float) || type == typeof(int) || type == typeof(bool)) && !(args[i] is string))
 					full[i] = Convert.ChangeType(args[i], type);
 				else

@@ -24,9 +24,8 @@ namespace UnityEngine
 				CharacterController controller = c as CharacterController;
 				if (controller == null)
 					continue;
-				Vector3 now = controller.transform.position;
-				Vector3 delta = controller.lastPosition.HasValue ? now - controller.lastPosition.Value : Vector3.zero;
-				controller.lastPosition = now;
+				Vector3 delta = controller.moved;
+				controller.moved = Vector3.zero;
 				List<Collider> members = all.FindAll(m => m.transform.root == controller.transform.root);
 				List<Collider> others = all.FindAll(o => o.transform.root != controller.transform.root);
 				HashSet<KeyValuePair<Collider, Collider>> current = new HashSet<KeyValuePair<Collider, Collider>>();
