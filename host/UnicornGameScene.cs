@@ -332,6 +332,12 @@ public static class UnicornGameScene
 		hint.tapAnimGo = Obj("TapSprite", hint.transform, false);
 		hint.tapSpriteAnim = hint.tapAnimGo.AddComponent<UISpriteAnimation>();
 		hint.jumpInitialArrow = Obj("JumpInitialArrow", hint.transform);
+		// The hint's animation shows the tap sprite near its start and hides the hint at its end.
+		Animation animation = hint.gameObject.AddComponent<Animation>();
+		animation.clip = Clip(name, 1.2f);
+		animation.clip.AddEvent(new AnimationEvent { time = 0.1f, functionName = "PlayTapAnim" });
+		animation.clip.AddEvent(new AnimationEvent { time = 1.2f, functionName = "EndAnimationEvent" });
+		animation.AddClip(animation.clip, name);
 		return hint.gameObject;
 	}
 

@@ -8,10 +8,20 @@ public class TutorialAndPauseTests
 	{
 		Play.Run();
 		Assert.True(Play.Active("BannerDisabler"));
-		Play.Do("tilt 1", "wait 4");
+		Play.Do("tilt 1");
+		for (int i = 0; i < 100 && Play.Main.tutColliderEnter == 0; i++)
+			Play.Do("wait 0.1");
 		Assert.NotEmpty(GameObject.FindGameObjectsWithTag("TutCollider"));
-		Assert.True(Play.Main.tutColliderEnter >= 1);
 		Assert.Equal("TAP TO DASH", Play.Main.tutLabel.text);
+		// The hint's animation plays its tap sprite, then hides the hint at the clip's end.
+		GameObject sprite = Play.Main.tapPanel.transform.FindChild("TapSprite").gameObject;
+		sprite.GetComponent<UISpriteAnimation>().frameIndex = 3;
+		Play.Do("wait 0.2");
+		Assert.True(sprite.activeInHierarchy);
+		Assert.Equal(0, sprite.GetComponent<UISpriteAnimation>().frameIndex);
+		Play.Do("wait 1.1");
+		Assert.False(Play.Active("TapPanel"));
+		Assert.False(sprite.activeSelf);
 		Play.Do("wait 30");
 		Assert.Equal(GameState.GameRunning, Play.Main.gameState);
 		Assert.Equal(11, Play.Main.tutColliderEnter);
@@ -19,6 +29,10 @@ public class TutorialAndPauseTests
 		Assert.Equal(1, PlayerPrefs.GetInt("Tut"));
 		Assert.False(Play.Main.tutEnabled);
 		Assert.False(Play.Active("BannerDisabler"));
+		Play.FallAfter(0);
+		Assert.True(Play.Active("GameOverHud"));
+		foreach (string hint in new[] { "TapPanel", "TapPanelDash", "JumpArrow", "TapPanelJump", "TiltPanel" })
+			Assert.False(Play.Active(hint));
 	}
 
 	[Fact]

@@ -24,7 +24,7 @@ public class UiTests
 	}
 
 	[Fact]
-	public void SmallParts_HouseAdEnablerBounceTapAnimAndViewport()
+	public void SmallParts_HouseAdEnablerBounceAndViewport()
 	{
 		Play.Start("UnicornGame");
 		Play.Do("click housead Disable");
@@ -48,18 +48,6 @@ public class UiTests
 		Assert.InRange(highest, 1.1f, 2f);
 		Assert.InRange(late, 0.95f, 1.05f);
 		Assert.Equal(late, click.displayHighScore.transform.localScale.x);
-
-		GameObject tap = Play.Main.tapPanel;
-		tap.SetActive(true);
-		GameObject sprite = tap.transform.FindChild("TapSprite").gameObject;
-		Assert.False(sprite.activeSelf);
-		sprite.GetComponent<UISpriteAnimation>().frameIndex = 3;
-		tap.SendMessage("PlayTapAnim");
-		Assert.True(sprite.activeSelf);
-		Assert.Equal(0, sprite.GetComponent<UISpriteAnimation>().frameIndex);
-		tap.SendMessage("EndAnimationEvent");
-		Assert.False(tap.activeSelf);
-		Assert.False(sprite.activeSelf);
 
 		Play.Do("wait 0.1");
 		Camera viewport = Play.Get<Camera>("ViewportCamera");

@@ -1,5 +1,6 @@
 // Stand-in for Unity's Animation: named states that play, cross-fade and blend; a Once clip stops
-// after its length.
+// after its length. The default clip plays from its start when the object becomes active, and a
+// playing clip sends each event's message as its time passes the event.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -7,6 +8,9 @@ namespace UnityEngine
 	public class Animation : Behaviour
 	{
 		private Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
+
+		public AnimationClip clip;
+		public bool playAutomatically = true;
 
 		public AnimationState this[string name]
 		{
@@ -51,6 +55,14 @@ namespace UnityEngine
 			return state != null && state.playing;
 		}
 
+		private void OnEnable()
+		{
+			if (!playAutomatically || clip == null || this[clip.name] == null)
+				return;
+			this[clip.name].playing = false;
+			Play(clip.name);
+		}
+
 		private void Start(AnimationState state)
 		{
 			if (!state.playing)
@@ -60,12 +72,17 @@ namespace UnityEngine
 
 		internal void Advance(float deltaTime)
 		{
-			foreach (AnimationState state in states.Values)
+			foreach (AnimationState state in new List<AnimationState>(states.Values))
 			{
 				if (!state.playing)
 					continue;
+				float before = state.time;
 				state.time += deltaTime * state.speed;
-				if ((state.wrapMode == WrapMode.Once || state.wrapMode == WrapMode.Default) && state.time >= state.length)
+				bool ends = (state.wrapMode == WrapMode.Once || state.wrapMode == WrapMode.Default) && state.time >= state.length;
+				foreach (AnimationEvent evt in state.clip.events.ToArray())
+					if (evt.time >= before && (evt.time < state.time || ends))
+						SendMessage(evt.functionName);
+				if (ends)
 				{
 					state.playing = false;
 					state.time = 0f;
