@@ -20,6 +20,10 @@ public static class UnicornGameScene
 		gameManager.AddComponent<SwipeScript>();
 		PoolingScript pooling = gameManager.AddComponent<PoolingScript>();
 		CreateScript create = gameManager.AddComponent<CreateScript>();
+		// With UNICORN_TRACK=pooled PlatfomPoolingScript lays the track; CreateScript, disabled, still
+		// places the tutorial colliders.
+		bool pooledTrack = System.Environment.GetEnvironmentVariable("UNICORN_TRACK") == "pooled";
+		create.enabled = !pooledTrack;
 
 		MovementScript movement = BuildPlayer();
 		CameraFollow cameraFollow = BuildCamera(movement.transform);
@@ -27,7 +31,7 @@ public static class UnicornGameScene
 		create.environment = BuildPieces(gameManager);
 		create.tutCol = Obj("TutCollider", null, new Vector3(0, -1000, 0), true, "TutCollider");
 		Box(create.tutCol, Vector3.zero, new Vector3(14, 8, 2), true);
-		BuildTrackPool(gameManager);
+		BuildTrackPool(gameManager, pooledTrack);
 
 		GameObject uiRoot = Obj("UI Root");
 		ClickManager click = Obj("ClickManager", uiRoot.transform).AddComponent<ClickManager>();
@@ -172,10 +176,12 @@ public static class UnicornGameScene
 		return pieces;
 	}
 
-	// PlatfomPoolingScript builds the same chain from pools of pieces; it waits inactive here.
-	static void BuildTrackPool(GameObject gameManager)
+	// PlatfomPoolingScript builds the same chain from pools of pieces, when it is the track builder.
+	// Pieces 0 and 4 follow themselves, so their pools hold the pieces ahead and those behind the
+	// horse not yet returned.
+	static void BuildTrackPool(GameObject gameManager, bool active)
 	{
-		GameObject trackPool = Obj("TrackPool", gameManager.transform, false);
+		GameObject trackPool = Obj("TrackPool", gameManager.transform, active);
 		PlatfomPoolingScript platforms = trackPool.AddComponent<PlatfomPoolingScript>();
 		PoolingScript pooling = trackPool.AddComponent<PoolingScript>();
 		PoolingScript scenePooling = gameManager.GetComponent<PoolingScript>();
@@ -183,7 +189,7 @@ public static class UnicornGameScene
 		GameObject[][] environments = new GameObject[9][];
 		for (int i = 0; i < 9; i++)
 		{
-			environments[i] = new GameObject[i == 0 ? 10 : 2];
+			environments[i] = new GameObject[i == 0 || i == 4 ? 14 : 2];
 			for (int j = 0; j < environments[i].Length; j++)
 				environments[i][j] = Piece(i, trackPool);
 		}

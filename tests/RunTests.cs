@@ -85,16 +85,19 @@ public class RunTests
 	}
 
 	[Fact]
-	public void EndlessTrack_PlatformPoolingLaysTheChainFromItsPools()
+	public void EndlessTrack_ThePooledTrackLaysTheChainFromItsPoolsAndRunsOn()
 	{
-		Play.Start("UnicornGame");
-		GameObject trackPool = GameObject.Find("GameManager").transform.FindChild("TrackPool").gameObject;
-		trackPool.SetActive(true);
-		Play.Do("wait 0.1");
-		PlatfomPoolingScript pooledTrack = trackPool.GetComponent<PlatfomPoolingScript>();
-		Assert.Equal(9, pooledTrack.platformNo);
-		for (int i = 0; i < 9; i++)
-			Assert.True(pooledTrack.environment1[i].activeSelf);
+		System.Environment.SetEnvironmentVariable("UNICORN_TRACK", "pooled");
+		Play.Run();
+		System.Environment.SetEnvironmentVariable("UNICORN_TRACK", null);
+		PlatfomPoolingScript pooledTrack = Play.Get<PlatfomPoolingScript>("TrackPool");
+		Assert.Equal(0, Play.Main.GetComponent<CreateScript>().platformNo);
+		Assert.Equal(9 + Play.Main.noOfPlatformsCreated, pooledTrack.platformNo);
 		Assert.Equal(-5f + 8 * UnicornGameScene.PieceLength, pooledTrack.environment1[8].transform.position.z);
+		Play.Do("tilt 1", "wait 20");
+		Assert.Equal(GameState.GameRunning, Play.Main.gameState);
+		Assert.Equal(1f, Play.Horse.transform.position.y, 2);
+		Assert.True(Play.Main.noOfPlatformsCreated > 10);
+		Assert.Equal(9 + Play.Main.noOfPlatformsCreated, pooledTrack.platformNo);
 	}
 }
