@@ -16,8 +16,5 @@ public static class ControlsSelectionScene
 		Label("TouchButton", screen.transform, "TOUCH");
 		Label("ButtonButton", screen.transform, "BUTTONS");
 		Label("NextButton", screen.transform, "PLAY");
-
-		FakeAd fakeAd = Obj("FakeAd").AddComponent<FakeAd>();
-		fakeAd.AdCanvas = Obj("AdCanvas", fakeAd.transform, false);
 	}
 }

@@ -4,18 +4,18 @@ using System.Globalization;
 using UnityEngine;
 
 /// <summary>
-/// The start: does the engine host's part. It registers the three scenes, loads Splash and plays
-/// the game from the commands typed on standard input, one a line.
+/// The start: does the engine host's part. It registers the scenes, loads Splash (or the scene its
+/// first argument names) and plays the game from the commands typed on standard input, one a line.
 /// </summary>
 public static class Program
 {
 	public const float FrameTime = 1f / 30f;
 
-	public static void Main()
+	public static void Main(string[] args)
 	{
 		EngineHost.UsePlayerPrefs(Environment.GetEnvironmentVariable("UNICORN_PREFS") ?? "unicorn.prefs");
 		RegisterScenes();
-		EngineHost.LoadScene("Splash");
+		EngineHost.LoadScene(args.Length > 0 ? args[0] : "Splash");
 		string line;
 		while (!EngineHost.quitRequested && (line = Console.ReadLine()) != null)
 			Run(line.Trim());
@@ -26,6 +26,7 @@ public static class Program
 		EngineHost.RegisterScene("Splash", SplashScene.Build);
 		EngineHost.RegisterScene("ControlsSelection", ControlsSelectionScene.Build);
 		EngineHost.RegisterScene("UnicornGame", UnicornGameScene.Build);
+		EngineHost.RegisterScene("Examples", ExamplesScene.Build);
 	}
 
 	public static void Run(string line)
@@ -62,6 +63,10 @@ public static class Program
 			GameObject input = Find(argument);
 			if (input != null)
 				input.GetComponent<UILabel>().text = line.Substring(line.IndexOf(argument, words[0].Length) + argument.Length).Trim();
+			break;
+		case "gui":
+			EngineHost.PressGuiButton(line.Substring(words[0].Length).Trim());
+			EngineHost.Step(FrameTime);
 			break;
 		case "pause":
 		case "resume":
@@ -121,6 +126,16 @@ public static class Program
 			Console.WriteLine("game: " + main.gameState + ", player: " + main.playerState + ", score: " + score.GetFinalScores() + ", pieces asked: " + main.noOfPlatformsCreated);
 			Console.WriteLine("horse: position " + player.transform.position + ", speed " + movement.speed);
 		}
+		if (LoadingScreen.Instance != null)
+			Console.WriteLine("loading screen: " + (LoadingScreen.Instance.transform.FindChild("Screen").gameObject.activeSelf ? "shown" : "hidden") + ", progress " + LoadingScreen.Instance.Progress);
+		FakeAd fakeAd = UnityEngine.Object.FindObjectOfType<FakeAd>();
+		if (fakeAd != null)
+			Console.WriteLine("fake ad canvas: " + (fakeAd.AdCanvas.activeSelf ? "shown" : "hidden"));
+		InvEquipment equipment = UnityEngine.Object.FindObjectOfType<InvEquipment>();
+		if (equipment != null && equipment.equippedItems != null)
+			foreach (InvGameItem item in equipment.equippedItems)
+				if (item != null)
+					Console.WriteLine("equipped: " + item.baseItem.name + ", level " + item.itemLevel);
 		GameObject ui = GameObject.Find("UI Root");
 		if (ui != null)
 		{

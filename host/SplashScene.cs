@@ -11,10 +11,14 @@ public static class SplashScene
 	public static void Build()
 	{
 		Obj("Splash").AddComponent<SplashScript>();
+		BuildLoadingScreen().AddComponent<ShowAd>();
+	}
 
+	// The loading screen's object; the caller adds its ad handler beside it.
+	public static GameObject BuildLoadingScreen()
+	{
 		GameObject root = Obj("LoadingScreen");
 		LoadingScreen loadingScreen = root.AddComponent<LoadingScreen>();
-		root.AddComponent<ShowAd>();
 		GameObject screen = Obj("Screen", root.transform, false);
 		GameObject overlay = Obj("BlackOverlay", screen.transform, false);
 		GameObject background = Obj("Background", screen.transform, false);
@@ -32,5 +36,6 @@ public static class SplashScene
 		Set(loadingScreen, "_giveRandomLoadingAnimation", true);
 		Set(loadingScreen, "_animations", new LoadingAnimation[] { progress, loop, still });
 		Set(loadingScreen, "_defaultAnimation", progress);
+		return root;
 	}
 }

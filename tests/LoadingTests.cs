@@ -59,27 +59,29 @@ public class LoadingTests
 	}
 
 	[Fact]
-	public void TestLoadingScreen_ItsTwoGuiButtonsLoadAndFake()
+	public void TestLoadingScreen_ItsTwoGuiButtonsFakeAndLoadWithFakeAdAsTheAdHandler()
 	{
-		Play.Start("Splash");
-		TestLoadingScreen test = new GameObject("Test").AddComponent<TestLoadingScreen>();
-		test.LoadingScreen = LoadingScreen.Instance;
-		test.Name = "UnicornGame";
-		Play.Do("wait 0.1");
-		EngineHost.PressGuiButton("Fake Loading");
-		Play.Do("wait 1");
+		Play.Start("Examples");
+		TestLoadingScreen test = Play.Get<TestLoadingScreen>("TestLoadingScreen");
+		FakeAd fakeAd = LoadingScreen.Instance.GetComponent<FakeAd>();
+		Play.Do("gui Fake Loading", "wait 1");
+		Assert.True(Play.Active("Screen"));
 		Assert.InRange(test.Progress, 40f, 60f);
-		Object.DontDestroyOnLoad(test);
-		EngineHost.PressGuiButton("Load Level");
-		Play.Do("wait 0.5");
+		Play.Do("wait 3.5");
+		Assert.False(fakeAd.AdCanvas.activeSelf);
+		EngineHost.log.Clear();
+		Play.Do("gui Load Level", "wait 0.5");
 		Assert.Equal("UnicornGame", Application.loadedLevelName);
+		Assert.Equal(100f, LoadingScreen.Instance.Progress);
+		Assert.True(Play.Logged("LoadingScreen - ShowAd - Is not showing ad, so show"));
+		Assert.True(fakeAd.AdCanvas.activeSelf || Play.Logged("Ad status : Ad has error try again later"));
 	}
 
 	[Fact]
 	public void FakeAd_CallsBackAfterOneToThreeSecondsWithItsCanvasShown()
 	{
-		Play.Start("ControlsSelection");
-		FakeAd fakeAd = Play.Get<FakeAd>("FakeAd");
+		Play.Start("Examples");
+		FakeAd fakeAd = LoadingScreen.Instance.GetComponent<FakeAd>();
 		int answers = 0, errors = 0;
 		for (int i = 0; i < 20; i++)
 		{

@@ -72,25 +72,17 @@ public class UiTests
 	[Fact]
 	public void NguiExamples_EquipItemsAndEquipRandomItem()
 	{
-		Play.Start("Splash");
-		InvDatabase db = new GameObject("Database").AddComponent<InvDatabase>();
-		db.items.Add(new InvBaseItem { id = 1, name = "Sword", slot = InvBaseItem.Slot.Weapon, minItemLevel = 3, maxItemLevel = 3 });
-		db.items.Add(new InvBaseItem { id = 2, name = "Buckler", slot = InvBaseItem.Slot.Shield, minItemLevel = 1, maxItemLevel = 9 });
-		GameObject hero = new GameObject("Hero");
-		EquipItems equip = hero.AddComponent<EquipItems>();
-		equip.itemIDs = new[] { 1, 99 };
-		Play.Do("wait 0.1");
-		InvEquipment equipment = hero.GetComponent<InvEquipment>();
+		Play.Start("Examples");
+		InvEquipment equipment = Play.Get<InvEquipment>("Hero");
 		Assert.Equal("Sword", equipment.equippedItems[0].baseItem.name);
 		Assert.Equal(3, equipment.equippedItems[0].itemLevel);
 		Assert.True(Play.Logged("Can't resolve the item ID of 99"));
-		Assert.Null(hero.GetComponent<EquipItems>());
+		Assert.Null(equipment.GetComponent<EquipItems>());
 
-		EquipRandomItem random = new GameObject("Button").AddComponent<EquipRandomItem>();
-		random.equipment = equipment;
 		for (int i = 0; i < 10; i++)
-			random.SendMessage("OnClick");
-		Assert.NotNull(equipment.equippedItems[1]);
-		Assert.InRange(equipment.equippedItems[1].itemLevel, 1, 9);
+			Play.Do("click Button OnClick");
+		InvGameItem buckler = equipment.equippedItems[(int)InvBaseItem.Slot.Shield - 1];
+		Assert.Equal("Buckler", buckler.baseItem.name);
+		Assert.InRange(buckler.itemLevel, 1, 9);
 	}
 }
