@@ -72,14 +72,14 @@ namespace UnityEngine
 
 		internal void Advance(float deltaTime)
 		{
-			foreach (AnimationState state in new List<AnimationState>(states.Values))
+			foreach (AnimationState state in states.Values)
 			{
 				if (!state.playing)
 					continue;
 				float before = state.time;
 				state.time += deltaTime * state.speed;
 				bool ends = (state.wrapMode == WrapMode.Once || state.wrapMode == WrapMode.Default) && state.time >= state.length;
-				foreach (AnimationEvent evt in state.clip.events.ToArray())
+				foreach (AnimationEvent evt in state.clip.events)
 					if (evt.time >= before && (evt.time < state.time || ends))
 						SendMessage(evt.functionName);
 				if (ends)

@@ -51,8 +51,9 @@ namespace UnityEngine
 			}
 			if (ground == null)
 				return;
-			transform.position = transform.position + new Vector3(0f, top - min.y, 0f);
-			moved = moved + new Vector3(0f, top - min.y, 0f);
+			Vector3 lift = new Vector3(0f, top - min.y, 0f);
+			transform.position = transform.position + lift;
+			moved = moved + lift;
 			isGrounded = true;
 			gameObject.SendMessage("OnControllerColliderHit", new ControllerColliderHit { collider = ground });
 		}
