@@ -651,6 +651,7 @@ public class MovementScript : MonoBehaviour
             // After boost, jump speed and gravity become 30 and 65, not the values from before the
             // boost.
             speed = speedBeforeBoost;
+            scoreManager.scoreMultiplier = 1;
 
             dashFbx.SetActiveRecursively(false);
             jumpSpeed = 30;

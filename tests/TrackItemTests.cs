@@ -58,14 +58,15 @@ public class TrackItemTests
 		Play.Do("wait 5.5");
 		Assert.Equal(PlayerState.Ordinary, Play.Main.playerState);
 		Assert.Equal(40f, Play.Horse.speed);
+		Assert.Equal(1, Play.Main.GetComponent<ScoreManager>().scoreMultiplier);
 		Assert.False(Play.Active("PowerupPanel"));
 
 		Play.Ahead(Play.Free(Play.Pools.powerUpsPool, "Multiplier"), 10);
 		Play.Do("wait 0.4");
 		Assert.Equal("MULTIPLIER", Play.Get<UISprite>("PowerUpImage").spriteName);
-		Assert.Equal("3X", Play.Label("MultiplierLabel"));
-		Play.Do("wait 5");
 		Assert.Equal("2X", Play.Label("MultiplierLabel"));
+		Play.Do("wait 5");
+		Assert.Equal("1X", Play.Label("MultiplierLabel"));
 	}
 
 	[Fact]
