@@ -75,8 +75,8 @@ public class GetSetHighscoreScript : MonoBehaviour {
 			GlobalLeaderBoardHUD.SetActiveRecursively(true);
 						
 			int scoreVal = scoreHandler.GetFinalScores();
-			//if current score is greater than high score
-			if(PlayerPrefs.GetInt("HighScoreNew") < scoreVal)
+			//if current score is the high score (saved at game over) or greater
+			if(scoreVal > 0 && PlayerPrefs.GetInt("HighScoreNew") <= scoreVal)
 			{
 				PlayerPrefs.SetInt("HighScoreNew",scoreVal);
 				globalHighScoreDataScript.PostGlobalScore(scoreVal);

@@ -55,8 +55,10 @@ public class LeaderboardTests : IDisposable
 		server.Post("zoe", 100000, "Zoe");
 		server.Post("max", 90000, "Max");
 		server.Post("bob", 1, "Bob");
+		// The game-over screen saves the new best before the name is given.
 		Play.RunAside();
-		Play.Do("wait 2", "click ClickManager HighscoreBtnMainMenuClick");
+		Play.FallAfter(200);
+		Play.Do("click ClickManager HighscoreBtnMainMenuClick");
 		Assert.True(Play.Active("EnterYourNameHud"));
 		Assert.False(Play.Active("GlobalLeaderBoardHud"));
 		Assert.False(Play.Active("ConnectionFailure"));
