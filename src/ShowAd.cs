@@ -66,17 +66,25 @@ public class ShowAd : MonoBehaviour, IAdHandler
 		
 		Debug.Log ("ShowAd - Show - Begin - AdsHandler instance is not null");
 
-		// Fresh lambdas are added on every call and never removed, so later ad events also call
-		// earlier callbacks.
-		handler.handleFailed += () => {
+		// Both listeners are removed when either one is called, so a later ad event does not call
+		// this request's callback again.
+		System.Action failed = null, finished = null;
+		failed = () => {
+			handler.handleFailed -= failed;
+			handler.handleFinished -= finished;
 			Raise (onAdCompleted, ErrorMessage);
 			Debug.Log ("ShowAd - Show - handleFailed");
 		};
 		
-		handler.handleFinished += () => {
+		finished = () => {
+			handler.handleFailed -= failed;
+			handler.handleFinished -= finished;
 			Raise (onAdCompleted, SuccesMessage);
 			Debug.Log ("ShowAd - Show - handleFinished");
 		};
+		
+		handler.handleFailed += failed;
+		handler.handleFinished += finished;
 		
 		Debug.Log ("ShowAd - Show - LoadAd");
 		handler.LoadAd ();

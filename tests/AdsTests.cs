@@ -81,6 +81,11 @@ public class AdsTests
 		showAd.Show(s => status = s);
 		Assert.Equal("Ad is showed succesfully", status);
 		Assert.True(Play.Logged("InterstitialAd Show"));
+		// The next ad's events leave the answered request alone.
+		status = null;
+		for (int i = 0; i < 3; i++)
+			showAd.Show(s => { });
+		Assert.Null(status);
 
 		Play.Start("Splash");
 		Assert.True(HeyzapHandler.Instance == null);
