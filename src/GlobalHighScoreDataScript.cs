@@ -111,7 +111,7 @@ public class GlobalHighScoreDataScript : MonoBehaviour {
         int scoreIndex =0;
 		int rankIndex=0;
 		int uidIndex=0;
-		int currentuserIndex=1;
+		int currentuserIndex=-1;
         
         WWWForm form = new WWWForm();
 		// IsVal is stored and flips on every fetch. The value sent is the one before the flip, so
@@ -166,8 +166,8 @@ public class GlobalHighScoreDataScript : MonoBehaviour {
 			rank[rankIndex++]  = result[2];
 			uid[uidIndex++] = result[3];
 
-			// Marks the row whose uid matches the stored UUID. currentuserIndex stays 1 when no
-			// row matches.
+			// Marks the row whose uid matches the stored UUID. currentuserIndex stays -1 when no
+			// row matches, and no row is marked.
 			if(result[3] == PlayerPrefs.GetString("UUID"))
 			{
 				currentuserIndex = uidIndex-1;
@@ -207,11 +207,13 @@ public class GlobalHighScoreDataScript : MonoBehaviour {
         }
 		}
 
-		// This also runs after an empty reply, so each label array needs an element at
-		// currentuserIndex.
-		nameLabels[currentuserIndex].gameObject.GetComponent<UILabel>().color = Color.yellow;
-		scoreLabels[currentuserIndex].gameObject.GetComponent<UILabel>().color = Color.yellow;
-		rankLabels[currentuserIndex].gameObject.GetComponent<UILabel>().color = Color.yellow;
+		// This also runs after an empty reply.
+		if(currentuserIndex != -1)
+		{
+			nameLabels[currentuserIndex].gameObject.GetComponent<UILabel>().color = Color.yellow;
+			scoreLabels[currentuserIndex].gameObject.GetComponent<UILabel>().color = Color.yellow;
+			rankLabels[currentuserIndex].gameObject.GetComponent<UILabel>().color = Color.yellow;
+		}
     }
 	// get global user data
 	
@@ -248,7 +250,7 @@ public class GlobalHighScoreDataScript : MonoBehaviour {
 		int scoreIndex =0;
 		int rankIndex=0;
 		int uidIndex=0;
-		int currentuserIndex=1;
+		int currentuserIndex=-1;
 		
 		WWWForm form = new WWWForm();
 		if(PlayerPrefs.GetInt("IsVal")== 0)
@@ -334,8 +336,11 @@ public class GlobalHighScoreDataScript : MonoBehaviour {
 			}
 		}
 		
-		nameLabels1[currentuserIndex].gameObject.GetComponent<UILabel>().color = Color.yellow;
-		scoreLabels1[currentuserIndex].gameObject.GetComponent<UILabel>().color = Color.yellow;
-		rankLabels1[currentuserIndex].gameObject.GetComponent<UILabel>().color = Color.yellow;
+		if(currentuserIndex != -1)
+		{
+			nameLabels1[currentuserIndex].gameObject.GetComponent<UILabel>().color = Color.yellow;
+			scoreLabels1[currentuserIndex].gameObject.GetComponent<UILabel>().color = Color.yellow;
+			rankLabels1[currentuserIndex].gameObject.GetComponent<UILabel>().color = Color.yellow;
+		}
 	}
 }

@@ -97,7 +97,7 @@ public class LeaderboardTests : IDisposable
 	}
 
 	[Fact]
-	public void Leaderboard_WithoutTheOwnRowInTheTopFiveTheSecondRowIsMarked()
+	public void Leaderboard_WithoutTheOwnRowInTheTopFiveNoRowIsMarked()
 	{
 		for (int i = 0; i < 6; i++)
 			server.Post("top" + i, 200000 + i, "Top" + i);
@@ -106,7 +106,7 @@ public class LeaderboardTests : IDisposable
 		GlobalHighScoreDataScript global = Play.Get<GlobalHighScoreDataScript>("GlobalHighScore");
 		Assert.Equal("Top5", global.nameLabels[0].text);
 		Assert.Equal("#5", global.rankLabels[4].text);
-		Assert.Equal(Color.yellow, global.nameLabels[1].color);
+		Assert.Equal(Color.white, global.nameLabels[1].color);
 		Assert.Equal(Color.white, global.nameLabels[0].color);
 		Assert.False(global.loadingSprite.activeSelf);
 	}
