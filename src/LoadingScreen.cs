@@ -281,9 +281,10 @@ public class LoadingScreen : MonoBehaviour
 		_currentProgress = 100;
 		HideBackground ();
 
-		// ShowAd is evaluated within the condition, so it may be called twice; the _isShowingAd
-		// flag blocks the second call while the first is still pending.
-		if (_adHandler.AdAvailable () && ShowAd ()) 
+		// Only a caller's showAd asks for an ad. ShowAd is evaluated within the condition, so it
+		// may be called twice; the _isShowingAd flag blocks the second call while the first is
+		// still pending.
+		if (showAd && _adHandler.AdAvailable () && ShowAd ()) 
 		{
 			ShowAd ();
 		}
@@ -351,7 +352,7 @@ public class LoadingScreen : MonoBehaviour
 		_currentProgress = 100;
 		HideBackground ();
 
-		if (_adHandler.AdAvailable () && ShowAd ()) 
+		if (showAd && _adHandler.AdAvailable () && ShowAd ()) 
 		{
 			ShowAd ();
 		}

@@ -64,11 +64,13 @@ public class LoadingTests
 		Play.Start("Examples");
 		TestLoadingScreen test = Play.Get<TestLoadingScreen>("TestLoadingScreen");
 		FakeAd fakeAd = LoadingScreen.Instance.GetComponent<FakeAd>();
+		EngineHost.log.Clear();
 		Play.Do("gui Fake Loading", "wait 1");
 		Assert.True(Play.Active("Screen"));
 		Assert.InRange(test.Progress, 40f, 60f);
 		Play.Do("wait 3.5");
 		Assert.False(fakeAd.AdCanvas.activeSelf);
+		Assert.False(Play.Logged("LoadingScreen - ShowAd - Begin"));
 		EngineHost.log.Clear();
 		Play.Do("gui Load Level", "wait 0.5");
 		Assert.Equal("UnicornGame", Application.loadedLevelName);
