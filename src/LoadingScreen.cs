@@ -358,7 +358,7 @@ public class LoadingScreen : MonoBehaviour
 		}
 
 		// The counter already holds the loading time, so for loads of two seconds or more this
-		// wait is skipped and the overlay is not hidden.
+		// wait is skipped and the overlay is hidden after it.
 		while (counter < 2f) 
 		{
 			counter += Time.deltaTime;
@@ -371,6 +371,7 @@ public class LoadingScreen : MonoBehaviour
 			yield return null;
 		}
 
+		HideBlackOverlay ();
 		_isShowingAd = false;	
 		HideLoadingScreen ();
 	}

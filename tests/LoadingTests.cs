@@ -71,6 +71,7 @@ public class LoadingTests
 		Play.Do("wait 3.5");
 		Assert.False(fakeAd.AdCanvas.activeSelf);
 		Assert.False(Play.Logged("LoadingScreen - ShowAd - Begin"));
+		Assert.False(LoadingScreen.Instance.transform.FindChild("Screen").FindChild("BlackOverlay").gameObject.activeSelf);
 		EngineHost.log.Clear();
 		Play.Do("gui Load Level", "wait 0.5");
 		Assert.Equal("UnicornGame", Application.loadedLevelName);
