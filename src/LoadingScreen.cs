@@ -144,11 +144,12 @@ public class LoadingScreen : MonoBehaviour
 
 	private void Awake ()
 	{
-		// When an instance already exists, only this component is destroyed, yet the lines below
-		// still run and replace the static instance.
+		// When an instance already exists, only this component is destroyed, and the first one
+		// stays the instance.
 		if (_instance != null) 
 		{
 			Destroy (this);
+			return;
 		}
 		
 		_instance = this;

@@ -29,6 +29,11 @@ public class LoadingTests
 		Assert.True(progress.fillAmount > 0f);
 		Play.Do("click ClickManager HomeBtnClickShop", "wait 0.1");
 		Assert.False(Play.Active("Screen"));
+
+		// Splash again: its loading screen gives way to the first one.
+		Play.Do("click LoadingScreen LoadSceneAndShowLoadingScreen Splash", "wait 0.3");
+		Assert.Equal("Splash", Application.loadedLevelName);
+		Assert.Same(screen, LoadingScreen.Instance);
 	}
 
 	[Fact]
