@@ -21,7 +21,7 @@ public class HouseAdEnabler : MonoBehaviour
 	/// </summary>
 	public void Enable ()
 	{
-		// Fetches the components again in case Enable is called before Awake has run.
+		// Fetches the components again in case Enable or Disable is called before Awake has run.
 		Instantiation ();
 		ChangeState (true);
 	}
@@ -31,6 +31,7 @@ public class HouseAdEnabler : MonoBehaviour
 	/// </summary>
 	public void Disable ()
 	{
+		Instantiation ();
 		ChangeState (false);
 	}
 

@@ -33,6 +33,12 @@ public class UiTests
 		Play.Do("click housead Enable");
 		Assert.True(Play.Get<Image>("housead").enabled);
 		Assert.True(Play.Get<Button>("housead").interactable);
+		GameObject inactive = new GameObject("InactiveHousead");
+		inactive.SetActive(false);
+		inactive.AddComponent<Image>();
+		inactive.AddComponent<Button>();
+		inactive.AddComponent<HouseAdEnabler>().Disable();
+		Assert.False(inactive.GetComponent<Image>().enabled);
 
 		ClickManager click = Object.FindObjectOfType<ClickManager>();
 		click.gameOverHud.SetActive(true);
