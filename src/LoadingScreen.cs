@@ -168,6 +168,10 @@ public class LoadingScreen : MonoBehaviour
 
 	private void ShowLoadingAnimation ()
 	{
+		if (_loadingAnimation != null) 
+		{
+			_loadingAnimation.gameObject.SetActive (false);
+		}
 	
 		// Random selection applies only when enabled and the array is not empty; otherwise the
 		// default animation is used, and it must be assigned.

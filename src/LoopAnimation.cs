@@ -67,7 +67,7 @@ public class LoopAnimation : LoadingAnimation
 	{
 		_isAnimating = false;
 		_isRunning = false;
-		StopCoroutine (Animate ());
+		StopAllCoroutines ();
 	}
 
 	/// <summary>
