@@ -194,17 +194,13 @@ public class ClickManager : MonoBehaviour {
 	/// Drains the slider from 1 in 0.1 s steps. For 5 s that is 50 steps of 0.02, after which the
 	/// panel hides. WaitForSeconds uses scaled time, so the bar stops while timeScale is 0.
 	/// </summary>
-	IEnumerator StartTime(float _time, GameObject ProgressBar) {	
+	IEnumerator StartTime(float time, GameObject ProgressBar) {	
 		ProgressBar.GetComponent<UISlider>().sliderValue = 1;
 		int i = 0;
-		float time = _time; // game time in seconds
-		float timeElapsed = 0;
 		float t = 1 / (10 * time) ;	
 		while (i != (int)(10 * time)) {
 			ProgressBar.GetComponent<UISlider>().sliderValue -= t;
 			yield return new WaitForSeconds(0.1f);
-			timeElapsed += .1f;				
-			string s =timeElapsed.ToString("0.0");
 			i++;
 		}
 		powerupPanel.SetActiveRecursively(false);
