@@ -51,13 +51,11 @@ public class GlobalHighScoreDataScript : MonoBehaviour {
 
 	public IEnumerator PostGlobalScoreData(string uid, int score)
 	{
-		string _uuid = UUID;
-		int _score = score;
 		string _username = PlayerPrefs.GetString("username");
 
 		WWWForm form = new WWWForm();
-		form.AddField("uid",_uuid);
-		form.AddField("score",_score);
+		form.AddField("uid",UUID);
+		form.AddField("score",score);
 		form.AddField("name",_username);
 		
 		yield return new WaitForSeconds(0.2f);
@@ -152,8 +150,6 @@ public class GlobalHighScoreDataScript : MonoBehaviour {
         string[] scores = new string[5];
 		string[] uid = new string[5];
         string[] result;
-        
-		result = new string[4];
         
 		foreach (string line in  lines)
         {
@@ -287,8 +283,6 @@ public class GlobalHighScoreDataScript : MonoBehaviour {
 			string[] scores = new string[5];
 			string[] uid = new string[5];
 			string[] result;
-			
-			result = new string[4];
 			
 			foreach (string line in  lines)
 			{
