@@ -186,12 +186,12 @@ public class GlobalHighScoreDataScript : MonoBehaviour {
 			
 			// Names of 14 or more characters are cut to 14 and followed by "..". A 16-character
 			// name shows its first 14 characters and "..".
-			if(names[loopCounter].ToString().Length>=14){
-				nameLabels[loopCounter].text = names[loopCounter].ToString().Substring(0,14)+"..";
+			if(names[loopCounter].Length>=14){
+				nameLabels[loopCounter].text = names[loopCounter].Substring(0,14)+"..";
 			}
 			else if(loopCounter == currentuserIndex)
 			{
-				nameLabels[loopCounter].gameObject.GetComponent<UILabel>().text = names[loopCounter];
+				nameLabels[loopCounter].text = names[loopCounter];
 			}
 			else{
 				nameLabels[loopCounter].text = names[loopCounter];                
@@ -206,9 +206,9 @@ public class GlobalHighScoreDataScript : MonoBehaviour {
 		// This also runs after an empty reply.
 		if(currentuserIndex != -1)
 		{
-			nameLabels[currentuserIndex].gameObject.GetComponent<UILabel>().color = Color.yellow;
-			scoreLabels[currentuserIndex].gameObject.GetComponent<UILabel>().color = Color.yellow;
-			rankLabels[currentuserIndex].gameObject.GetComponent<UILabel>().color = Color.yellow;
+			nameLabels[currentuserIndex].color = Color.yellow;
+			scoreLabels[currentuserIndex].color = Color.yellow;
+			rankLabels[currentuserIndex].color = Color.yellow;
 		}
     }
 	// get global user data
@@ -313,12 +313,12 @@ public class GlobalHighScoreDataScript : MonoBehaviour {
 				if(names[loopCounter]==null)
 					break;
 				
-				if(names[loopCounter].ToString().Length>=14){
-					nameLabels1[loopCounter].text = names[loopCounter].ToString().Substring(0,14)+"..";
+				if(names[loopCounter].Length>=14){
+					nameLabels1[loopCounter].text = names[loopCounter].Substring(0,14)+"..";
 				}
 				else if(loopCounter == currentuserIndex)
 				{
-					nameLabels1[loopCounter].gameObject.GetComponent<UILabel>().text = names[loopCounter];
+					nameLabels1[loopCounter].text = names[loopCounter];
 				}
 				else{
 					nameLabels1[loopCounter].text = names[loopCounter];                
@@ -332,9 +332,9 @@ public class GlobalHighScoreDataScript : MonoBehaviour {
 		
 		if(currentuserIndex != -1)
 		{
-			nameLabels1[currentuserIndex].gameObject.GetComponent<UILabel>().color = Color.yellow;
-			scoreLabels1[currentuserIndex].gameObject.GetComponent<UILabel>().color = Color.yellow;
-			rankLabels1[currentuserIndex].gameObject.GetComponent<UILabel>().color = Color.yellow;
+			nameLabels1[currentuserIndex].color = Color.yellow;
+			scoreLabels1[currentuserIndex].color = Color.yellow;
+			rankLabels1[currentuserIndex].color = Color.yellow;
 		}
 	}
 }
