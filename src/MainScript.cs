@@ -117,12 +117,12 @@ public class MainScript : MonoBehaviour
 			if(ControlType.CurrentControl == Controls.Tap)
 			{
 			tapPanel.SetActiveRecursively(true);
-			tutLabel.GetComponent<UILabel>().text = "TAP TO DASH";
+			tutLabel.text = "TAP TO DASH";
 			}
 			else if(ControlType.CurrentControl == Controls.Button)
 			{
 				tapPanelDash.SetActiveRecursively(true);
-				tutLabel.GetComponent<UILabel>().text = "PRESS TO DASH";
+				tutLabel.text = "PRESS TO DASH";
 			}
 			// Every step hides the bottom panel after 2.5 s, so two steps within that time share
 			// one hide and the panel can vanish early for the later one.
