@@ -9,10 +9,10 @@ public class SplashScript : MonoBehaviour
 	{
 		PlayerPrefs.SetInt("HomeBtmClickCount",0);
 		PlayerPrefs.SetInt("IsRestart",0);
-		StartCoroutine(ChangeTex());
+		StartCoroutine(LoadControlsSelection());
 	}
 	
-	IEnumerator ChangeTex()
+	IEnumerator LoadControlsSelection()
 	{
 	
 		yield return new WaitForSeconds(2.0f);
