@@ -57,7 +57,7 @@ public class PlatfomPoolingScript : MonoBehaviour
     {
         if (lastPlatform == null) // create first platform
         {
-            lastPlatform = GetInActivatedObjectForBroken(Track1[platformIdx]);
+            lastPlatform = GetInActivatedPlatform(Track1[platformIdx]);
             lastPlatform.transform.position = new Vector3(0, 0, -5);
             lastPlatform.SetActiveRecursively(true);
             platformNo++;
@@ -75,7 +75,7 @@ public class PlatfomPoolingScript : MonoBehaviour
             {
                 lastPlatform.transform.FindChild("BoostJumpCollider").gameObject.SetActiveRecursively(false);
             }
-            lastPlatform = GetInActivatedObjectForBroken(Track1[platformIdx]);
+            lastPlatform = GetInActivatedPlatform(Track1[platformIdx]);
             lastPlatform.transform.position = intantiationPosition + offset;
             lastPlatform.SetActiveRecursively(true);
             platformNo++;
@@ -170,7 +170,7 @@ public class PlatfomPoolingScript : MonoBehaviour
     /// Returns the first inactive piece, or element 0 when all are active, so an active piece may
     /// be moved.
     /// </summary>
-    GameObject GetInActivatedObjectForBroken(GameObject[] poolArray)
+    GameObject GetInActivatedPlatform(GameObject[] poolArray)
     {        
         int idx = 0;
         
