@@ -251,7 +251,9 @@ public static class UnicornGameScene
 		InAppPurchaseScript inApp = Screen<InAppPurchaseScript>("InAppPurchaseHud", ui);
 		click.inAppPurchaseHud = inApp.gameObject;
 		inApp.mainmenuHud = mainMenu.gameObject;
-		Set(inApp.gameObject.AddComponent<FakeLoading>(), "_loadOnStart", true);
+		FakeLoading fakeLoading = inApp.gameObject.AddComponent<FakeLoading>();
+		Set(fakeLoading, "_loadOnStart", true);
+		Set(fakeLoading, "_showAd", true);
 
 		click.getCoinsHud = virtualStore.getCoinsHud = Obj("GetCoinsHud", ui, false);
 		PowerUpsManagementScr shop = Screen<PowerUpsManagementScr>("PowerUpsHud", ui);

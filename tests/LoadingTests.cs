@@ -21,12 +21,14 @@ public class LoadingTests
 		Play.Do("wait 2.5");
 		Assert.False(Play.Active("Screen"));
 
-		// On the game's screens: the menu hides the loading screen, the store fakes a load.
+		// On the game's screens: the menu hides the loading screen, the store fakes a load that asks for an ad.
 		Play.Do("click ClickManager StoreBtnClick", "wait 0.5");
 		Assert.True(Play.Active("Screen"));
 		Assert.InRange(screen.Progress, 40f, 60f);
 		Image progress = GameObject.Find("Screen").GetComponentInChildren<LoadingAnimation>().GetComponent<Image>();
 		Assert.True(progress.fillAmount > 0f);
+		Play.Do("wait 1");
+		Assert.True(Play.Logged("Counter : 2"));
 		Play.Do("click ClickManager HomeBtnClickShop", "wait 0.1");
 		Assert.False(Play.Active("Screen"));
 
